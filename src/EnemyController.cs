@@ -19,8 +19,7 @@ public class EnemyController : MonoBehaviour {
 	/// </summary>
 	int specialEnemyCount;
 	/// <summary>
-	/// Divides the wave spacing when the next timer is set; it is reset to 1 before that division,
-	/// so the tier values never take effect.
+	/// Divides the wave spacing when the next timer is set; each difficulty tier sets its own value.
 	/// </summary>
 	float divisionFactor ;
 	bool isCreatePowerUp;
@@ -308,9 +307,9 @@ public class EnemyController : MonoBehaviour {
 				AddInGenerationQueue(new EnemyGenerationController((MoveType)Random.Range(0,13),0,0f,isCreatePowerUp));
 
 			}
-			divisionFactor=1;
-			// The next wave waits for the spread of this wave plus the tier gap. Example: group3
-			// leaves time at 0.9, so with a 1.6 gap the timer is 2.5s.
+			// The next wave waits for the spread of this wave divided by the tier factor, plus the
+			// tier gap. Example: group3 leaves time at 0.9, so with a 1.6 gap and a 1.4 factor the
+			// timer is about 2.24s.
 			enemyGenerationTimer=new Timer((time/divisionFactor)+(timeGap),false);
 		}
 	}
@@ -445,13 +444,13 @@ public class EnemyController : MonoBehaviour {
 			GameObject wormHoleIcon=ObjectPool.GetWormHoleIcon();
 			wormHoleIcon.transform.localScale=new Vector3(Global.SCREEN_SIZE.x*2*0.3f/SpriteManager.GetSpriteSize(wormHoleIcon).x,Global.SCREEN_SIZE.x*2*0.3f/SpriteManager.GetSpriteSize(wormHoleIcon).x,1);
            	// The icon is placed on the left or right edge at random, pulled inward by half its
-           	// sprite width and moved one unit toward the camera so it draws in front.
+           	// scaled width and moved one unit toward the camera so it draws in front.
            	switch(randomIndex){
            	case 0:
-				wormHoleIcon.transform.position=wormHoleBg.transform.position-Vector3.right*Global.SCREEN_SIZE.x-Vector3.forward*1+Vector3.right*SpriteManager.GetSpriteSize(wormHoleIcon).x/2;
+				wormHoleIcon.transform.position=wormHoleBg.transform.position-Vector3.right*Global.SCREEN_SIZE.x-Vector3.forward*1+Vector3.right*SpriteManager.GetSpriteSize(wormHoleIcon).x*wormHoleIcon.transform.localScale.x/2;
                 break;
            	case 1:
-				wormHoleIcon.transform.position=wormHoleBg.transform.position+Vector3.right*Global.SCREEN_SIZE.x-Vector3.forward*1-Vector3.right*SpriteManager.GetSpriteSize(wormHoleIcon).x/2;
+				wormHoleIcon.transform.position=wormHoleBg.transform.position+Vector3.right*Global.SCREEN_SIZE.x-Vector3.forward*1-Vector3.right*SpriteManager.GetSpriteSize(wormHoleIcon).x*wormHoleIcon.transform.localScale.x/2;
                 break;
            	}
 			wormHoleIcon.transform.parent=wormHoleBg.transform;

@@ -42,9 +42,7 @@ public class EnemyMissile2 : MonoBehaviour {
 		// for the z rotation points local up at the target; a target directly to the right gives
 		// 90 and so −90°.
 		float tempAngle = Mathf.Atan2(tempDx,tempDy) * 180 / Mathf.PI;
-		// The turn rate ignores TIME_SCALE, so the missile steers at full rate even when movement
-		// is slowed.
-		this.transform.rotation = Quaternion.Lerp(this.transform.rotation, Quaternion.Euler(new Vector3(0,0,-tempAngle)), Global.GAME_SPEED * 4 * Time.deltaTime);
+		this.transform.rotation = Quaternion.Lerp(this.transform.rotation, Quaternion.Euler(new Vector3(0,0,-tempAngle)), Global.GAME_SPEED * Global.TIME_SCALE * 4 * Time.deltaTime);
         this.transform.Translate(Vector3.up * Global.GAME_SPEED * Global.TIME_SCALE * Time.deltaTime, Space.Self);
 	}
 }

@@ -518,9 +518,9 @@ public class EnemyShip : MonoBehaviour {
                             }
                         }
                     }
-                    // The angle starts at -90, so the target sweeps through 445 degrees before
+                    // The angle starts at -90, so the target sweeps through 265 degrees before
                     // this phase ends.
-                    if (this.turnCount == 1 && this.angle.x >= 355.0f)
+                    if (this.turnCount == 1 && this.angle.x >= 175.0f)
                     {
                         this.turnCount++;
                     }
@@ -1100,11 +1100,11 @@ public class EnemyShip : MonoBehaviour {
                         if (transform.position.x < 0.0f)
                         {
                             // The speed grows with the distance from centre: at x = ±2, the factor
-                            // is TIME_SCALE + 1. This is what bends the V-shaped line into an S as
+                            // is TIME_SCALE * 2. This is what bends the V-shaped line into an S as
                             // the ships descend.
-                            transform.Translate(-Vector3.up * (Global.TIME_SCALE + -transform.position.x / 2) * 4.0f * Time.deltaTime, Space.Self);
+                            transform.Translate(-Vector3.up * Global.TIME_SCALE * (1 + -transform.position.x / 2) * 4.0f * Time.deltaTime, Space.Self);
                         } else {
-                            transform.Translate(-Vector3.up * (Global.TIME_SCALE + transform.position.x / 2) * 4.0f * Time.deltaTime, Space.Self);
+                            transform.Translate(-Vector3.up * Global.TIME_SCALE * (1 + transform.position.x / 2) * 4.0f * Time.deltaTime, Space.Self);
                         }
                     }
                     else if (this.turnCount == 1)

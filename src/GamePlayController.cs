@@ -295,14 +295,14 @@ public class GamePlayController : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Runs the saved special power only while its button exists, then removes the button; tempCoin
-	/// restarts at zero either way.
+	/// Runs the saved special power only while its button exists, then removes the button and
+	/// restarts tempCoin at zero.
 	/// </summary>
 	public static void CreateSpecialPower(){
-        tempCoin = 0;
         GameObject special;
 		GameObject player = GameObject.Find ("Player");
 		if (GameObject.Find ("PowerButton") != null) {
+			tempCoin = 0;
 			switch (PlayerPrefs.GetInt ("Active_Power_Up_Key", 0)) {
 			case 0:
 				special = ObjectPool.GetSpecialPowerShield ();

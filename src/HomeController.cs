@@ -103,9 +103,6 @@ public class HomeController : MonoBehaviour {
 
 		go.transform.position 					=new Vector3(0,0,10);
 
-		// This position replaces the one set just above, so the dotted layer ends at z = +5.
-		go.transform.position 					=new Vector3(0,0,+5);
-
 		go.SetActive(true);
 
 

@@ -60,8 +60,7 @@ public class PlayerMissile : MonoBehaviour
         // it.
         transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(new Vector3(0f, 0f, -angle)), Global.GAME_SPEED * Global.TIME_SCALE * 2.5f * Time.deltaTime);
 
-        // Forward speed does not use TIME_SCALE, unlike the turn rate.
-        transform.Translate(Vector3.up * Global.GAME_SPEED * 2f * Time.deltaTime, Space.Self);
+        transform.Translate(Vector3.up * Global.GAME_SPEED * Global.TIME_SCALE * 2f * Time.deltaTime, Space.Self);
     }
     /// <summary>
     /// Priority order is enemy missile, then enemy, boss, meteorite and rock. GameObject.Find

@@ -43,11 +43,11 @@ public class ShopArrows : MonoBehaviour
 				} 
 				if(left)
 				{
-					transform.Translate(-0.25f * Time.deltaTime, 0f, 0f, Space.Self);
+					transform.Translate(-0.25f * Time.deltaTime, 0f, 0f, Space.World);
 				} 
 				else 
 				{
-					transform.Translate(0.25f * Time.deltaTime, 0f, 0f, Space.Self);
+					transform.Translate(0.25f * Time.deltaTime, 0f, 0f, Space.World);
 				}
 				break;
 			case GameObjectType.shopLeftArrow:
@@ -67,11 +67,11 @@ public class ShopArrows : MonoBehaviour
 				} 
 				if(left)
 				{
-					transform.Translate(-0.25f * Time.deltaTime, 0f, 0f, Space.Self);
+					transform.Translate(-0.25f * Time.deltaTime, 0f, 0f, Space.World);
 				} 
 				else 
 				{
-					transform.Translate(0.25f * Time.deltaTime, 0f, 0f, Space.Self);
+					transform.Translate(0.25f * Time.deltaTime, 0f, 0f, Space.World);
 				}
 				break;
 			case GameObjectType.shopDownArrow:

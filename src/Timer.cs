@@ -7,6 +7,8 @@ public class Timer{
 	float time;
 	int count;
 
+	public Timer(float timeLimit):this(timeLimit,false){}
+
 	/// <summary>
 	/// isStart true fires on the first poll; false waits a full timeLimit.
 	/// </summary>

@@ -108,9 +108,11 @@ namespace mp
         {
             get
             {
-                // Always resolves to the JVM bridge; the mock is never returned here. The first
-                // access also creates the singleton GameObject.
+#if UNITY_ANDROID
                 return MpJVMBridge.instance;
+#else
+                return MpMockBridge.instance;
+#endif
             }
         }
         /// <summary>
