@@ -67,7 +67,7 @@ public static class Host
 		pool.wormHoleIconCount = 1;
 		pool.specialShieldCount = 1;
 		pool.specialMissileBallParentCount = 1;
-		pool.specialMissileBallCount = 10;
+		pool.specialMissileBallCount = 30;
 		pool.specialMissileShieldParentCount = 1;
 		pool.specialMissileShieldCount = 10;
 		pool.rockExplosionCount = 10;
@@ -77,7 +77,7 @@ public static class Host
 		pool.bulletExplosionCount = 20;
 		pool.playerMissileExplosionCount = 10;
 		pool.enemyMissileExplosionCount = 10;
-		pool.coinExplosionCount = 10;
+		pool.coinExplosionCount = 20;
 		pool.gemExplosionCount = 5;
 		pool.tentacleExplosionCount = 5;
 		pool.mountExplosionCount = 4;

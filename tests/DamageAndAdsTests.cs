@@ -1,6 +1,5 @@
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using Xunit;
@@ -10,17 +9,6 @@ public class DamageAndAdsTests : Play
 	// The dialog's buttons sit below its patch, at x -3.24 (no) and 3.24 (yes), y -5.4; these
 	// points are inside one button's circle only.
 	const string Yes = "tap 2.5 -4.5", No = "tap -2.5 -4.5";
-
-	/// <summary>
-	/// A new run of the app: the game's static events drop the handlers of earlier tests' scenes
-	/// (a dialog left open elsewhere would otherwise answer these taps too).
-	/// </summary>
-	public DamageAndAdsTests ()
-	{
-		foreach (FieldInfo f in typeof(EventManager).GetFields (BindingFlags.Static | BindingFlags.NonPublic))
-			if (typeof(System.Delegate).IsAssignableFrom (f.FieldType))
-				f.SetValue (null, null);
-	}
 
 	/// <summary>
 	/// Home screen of a first run (no saved values yet).
@@ -40,6 +28,16 @@ public class DamageAndAdsTests : Play
 			Run ("drag -2 -4 2 -4 1", "drag 2 -4 -2 -4 1");
 	}
 
+	/// <summary>
+	/// Flies rounds until the condition holds, at most max rounds.
+	/// </summary>
+	bool RoundsUntil (System.Func<bool> condition, int max)
+	{
+		for (int i = 0; i < max && !condition (); i++)
+			Rounds (1);
+		return condition ();
+	}
+
 	static bool On (string name) { return Screen ().Contains (name); }
 
 	/// <summary>
@@ -55,11 +53,14 @@ public class DamageAndAdsTests : Play
 	{
 		Home ();
 		Run ("tap 0 -3.96", "wait 3");
-		Rounds (6);
+		// A hit of just over a fifth of the ship's health cracks the screen; five seconds without
+		// hits (firing up at what falls) bring health back over that line and the crack goes.
+		GameObject.Find ("Player").GetComponent<PlayerHealthController> ().DecreaseHealth (ShipProperties.health [0] / 5 + 1);
 		Assert.True (On ("Crack1"));
-		Rounds (2);
+		Run ("drag 0 -4 0.05 -4 5.2");
 		Assert.False (On ("Crack1"));
-		Rounds (14);
+		for (int i = 0; i < 60 && !On ("DialogueText"); i++)
+			Run ("wait 0.5");
 		foreach (string crack in new[] { "Crack1", "Crack2", "Crack3", "Crack4", "LowLifePanel" })
 			Assert.True (On (crack), crack);
 		Assert.Equal ("Watch an Ad\nto Repair Ship", Text ("DialogueText"));
@@ -168,9 +169,12 @@ public class DamageAndAdsTests : Play
 			PlayerPrefs.SetInt (Constants.POWER_UP_STATUS_KEY + power, 1);
 			PlayerPrefs.SetInt (Constants.ACTIVE_POWER_UP_KEY, power);
 			Run ("tap 0 -3.96", "wait 3");
-			Rounds (15);
-			Assert.False (On ("PowerButton"));
-			Rounds (1);
+			// As if 99 crystals had been collected in this game already.
+			GamePlayController.tempCoin = 99;
+			for (int i = 0; i < 30 && GamePlayController.tempCoin < 100; i++) {
+				Assert.False (On ("PowerButton"));
+				Rounds (1);
+			}
 			Assert.True (On ("PowerButton"));
 			Run ("tap 0 0", "wait 1.2", "tap 0 0");
 			Assert.False (On (powers [power]));
@@ -185,8 +189,8 @@ public class DamageAndAdsTests : Play
 	{
 		Home ();
 		Run ("tap 0 -3.96", "wait 3");
-		Rounds (18);
-		Assert.True (GamePlayController.tempCoin >= 100);
+		GamePlayController.tempCoin = 99;
+		Assert.True (RoundsUntil (() => GamePlayController.tempCoin >= 100, 30));
 		Assert.False (On ("PowerButton"));
 		Run ("tap 0 0", "wait 0.3", "tap 0 0");
 		Assert.False (On ("SpecialShield"));

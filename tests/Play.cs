@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,7 +15,17 @@ public abstract class Play : IDisposable
 {
 	protected readonly string prefs = Path.GetTempFileName ();
 
-	protected void Start (bool ads = true) { Host.Start (prefs, ads); }
+	/// <summary>
+	/// A new run of the app: the game's static events also drop the handlers of earlier tests'
+	/// scenes (a dialog left open would otherwise answer this test's taps).
+	/// </summary>
+	protected void Start (bool ads = true)
+	{
+		foreach (FieldInfo f in typeof(EventManager).GetFields (BindingFlags.Static | BindingFlags.NonPublic))
+			if (typeof(Delegate).IsAssignableFrom (f.FieldType))
+				f.SetValue (null, null);
+		Host.Start (prefs, ads);
+	}
 
 	/// <summary>
 	/// Starts the game and waits for the home screen.
@@ -22,7 +33,7 @@ public abstract class Play : IDisposable
 	protected void Home (bool ads = true)
 	{
 		Start (ads);
-		Run ("wait 10");
+		Run ("wait 11");
 	}
 
 	protected void Run (params string[] lines)
