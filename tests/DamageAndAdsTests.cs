@@ -169,8 +169,11 @@ public class DamageAndAdsTests : Play
 			PlayerPrefs.SetInt (Constants.POWER_UP_STATUS_KEY + power, 1);
 			PlayerPrefs.SetInt (Constants.ACTIVE_POWER_UP_KEY, power);
 			Run ("tap 0 -3.96", "wait 3");
-			// As if 99 crystals had been collected in this game already.
+			// As if 99 crystals had been collected in this game already; a double tap before the
+			// button shows keeps the count.
 			GamePlayController.tempCoin = 99;
+			Run ("tap 0 0", "tap 0 0", "wait 0.3", "tap 0 0");
+			Assert.Equal (99, GamePlayController.tempCoin);
 			for (int i = 0; i < 30 && GamePlayController.tempCoin < 100; i++) {
 				Assert.False (On ("PowerButton"));
 				Rounds (1);
