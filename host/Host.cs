@@ -49,7 +49,7 @@ public static class Host
 		pool.enemyCount = 30;
 		pool.bossCount = 3;
 		pool.playerBulletCount = 40;
-		pool.enemyBulletCount = 40;
+		pool.enemyBulletCount = 55;
 		pool.playerMissileCount = 10;
 		pool.enemyMissile1Count = 10;
 		pool.enemyMissile2Count = 10;
@@ -74,10 +74,10 @@ public static class Host
 		pool.meteoriteExplosionCount = 5;
 		pool.enemyExplosionCount = 10;
 		pool.bossExplosionCount = 3;
-		pool.bulletExplosionCount = 20;
+		pool.bulletExplosionCount = 50;
 		pool.playerMissileExplosionCount = 10;
 		pool.enemyMissileExplosionCount = 10;
-		pool.coinExplosionCount = 20;
+		pool.coinExplosionCount = 32;
 		pool.gemExplosionCount = 5;
 		pool.tentacleExplosionCount = 5;
 		pool.mountExplosionCount = 4;

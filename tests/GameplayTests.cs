@@ -179,7 +179,12 @@ public class GameplayTests : Play
 		Run ("drag 0 -4 0 -4 0.3");
 		Assert.Contains ("PlayerLaser", Screen ());
 		Place (ObjectPool.GetPowerUpIcon (0), 0, -3.14f);
-		Run ("wait 1", "drag 0 -4 0 -4 0.3");
+		Run ("wait 1");
+		// Nothing left for the missile to hit at once, so it is still in flight when looked at.
+		foreach (GameObject target in EngineHost.Objects ())
+			if (target.name == "Rock" || target.name == "Meteorite")
+				target.SetActive (false);
+		Run ("drag 0 -4 0 -4 0.05");
 		Assert.Contains ("PlayerMissile", Screen ());
 		Assert.DoesNotContain ("PlayerLaser", Screen ());
 		PlayerHealthController health = GameObject.Find ("Player").GetComponent<PlayerHealthController> ();

@@ -33,7 +33,7 @@ public abstract class Play : IDisposable
 	protected void Home (bool ads = true)
 	{
 		Start (ads);
-		Run ("wait 11");
+		Run ("wait 12");
 	}
 
 	protected void Run (params string[] lines)

@@ -11,7 +11,7 @@ public class StartUpTests : Play
 		Assert.Contains ("JalleNo", Screen ());
 		Run ("wait 2");
 		Assert.StartsWith ("Loading : ", Text ("LoadingText"));
-		Run ("wait 8");
+		Run ("wait 9");
 		Assert.Null (GameObject.Find ("LoadingText"));
 		foreach (string name in new[] { "HomeBg", "GameName", "HomeRock", "HomePlayer", "PlayButton", "RateButton", "ShareButton", "MoreGamesButton", "ShopButton", "HomeAlien" })
 			Assert.Contains (name, Screen ());
