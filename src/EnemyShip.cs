@@ -1101,7 +1101,8 @@ public class EnemyShip : MonoBehaviour {
                         {
                             // The speed grows with the distance from centre: at x = ±2, the factor
                             // is TIME_SCALE * 2. This is what bends the V-shaped line into an S as
-                            // the ships descend.
+                            // the ships descend. TIME_SCALE multiplies it, as in every other move,
+                            // so the line stands still while the game is paused.
                             transform.Translate(-Vector3.up * Global.TIME_SCALE * (1 + -transform.position.x / 2) * 4.0f * Time.deltaTime, Space.Self);
                         } else {
                             transform.Translate(-Vector3.up * Global.TIME_SCALE * (1 + transform.position.x / 2) * 4.0f * Time.deltaTime, Space.Self);
