@@ -38,16 +38,6 @@ public class GameplayTests : Play
 		return EngineHost.Objects ().Where (g => g.activeInHierarchy && g.name == name).Select (g => (float)System.Math.Round (g.transform.position.x, 2)).Distinct ().OrderBy (x => x).ToArray ();
 	}
 
-	/// <summary>
-	/// Puts a pooled object at (x, y) and activates it, as the game's spawners do.
-	/// </summary>
-	static GameObject Place (GameObject go, float x, float y)
-	{
-		go.transform.position = new Vector3 (x, y, 0);
-		go.SetActive (true);
-		return go;
-	}
-
 	[Fact]
 	public void PlayButtonTakesOffAndStartsTheGame ()
 	{

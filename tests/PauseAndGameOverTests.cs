@@ -63,12 +63,8 @@ public class PauseAndGameOverTests : Play
 		Run ("tap 0 -3.96", "wait 3", "tap 0 -4.71", "wait 0.2");
 		// Launched while paused: the player's missile, a boss missile aimed away from the ship,
 		// and a wave that slides down (group13).
-		GameObject missile = ObjectPool.GetPlayerMissile ();
-		missile.transform.position = new Vector3 (0, -2, 0);
-		missile.SetActive (true);
-		GameObject bossMissile = ObjectPool.GetEnemyMissile2 ();
-		bossMissile.transform.position = new Vector3 (2, 3, 0);
-		bossMissile.SetActive (true);
+		Place (ObjectPool.GetPlayerMissile (), 0, -2);
+		GameObject bossMissile = Place (ObjectPool.GetEnemyMissile2 (), 2, 3);
 		for (int i = 0; i < 5; i++) {
 			GameObject enemy = ObjectPool.GetEnemy ();
 			enemy.GetComponent<EnemyShip> ().moveType = MoveType.group13;

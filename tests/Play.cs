@@ -47,6 +47,16 @@ public abstract class Play : IDisposable
 		return Host.Show ().Split ('\n', StringSplitOptions.RemoveEmptyEntries).Select (l => l.Split (' ') [0]).ToArray ();
 	}
 
+	/// <summary>
+	/// Puts a pooled object at (x, y) and activates it, as the game's spawners do.
+	/// </summary>
+	protected static GameObject Place (GameObject go, float x, float y)
+	{
+		go.transform.position = new Vector3 (x, y, 0);
+		go.SetActive (true);
+		return go;
+	}
+
 	protected static string Text (string name) { return GameObject.Find (name).GetComponent<TextMesh> ().text; }
 
 	public void Dispose () { File.Delete (prefs); }
