@@ -442,6 +442,7 @@ public class EnemyController : MonoBehaviour {
 			
 			int randomIndex=Random.Range(0,2);
 			GameObject wormHoleIcon=ObjectPool.GetWormHoleIcon();
+			wormHoleIcon.transform.parent=null;
 			wormHoleIcon.transform.localScale=new Vector3(Global.SCREEN_SIZE.x*2*0.3f/SpriteManager.GetSpriteSize(wormHoleIcon).x,Global.SCREEN_SIZE.x*2*0.3f/SpriteManager.GetSpriteSize(wormHoleIcon).x,1);
            	// The icon is placed on the left or right edge at random, pulled inward by half its
            	// scaled width and moved one unit toward the camera so it draws in front.

@@ -212,6 +212,24 @@ public class GameplayTests : Play
 	}
 
 	/// <summary>
+	/// The wormhole icon, flown into after one boss, comes back the same size after the next.
+	/// </summary>
+	[Fact]
+	public void TheWormholeIconKeepsItsSizeAtTheNextBoss ()
+	{
+		StartGame ();
+		Vector2[] sizes = new Vector2[2];
+		for (int i = 0; i < 2; i++) {
+			EnemyController.CreatePreWormHole ();
+			GameObject icon = GameObject.Find ("WormHoleIcon");
+			Vector3 bg = icon.transform.parent.localScale, own = icon.transform.localScale;
+			sizes [i] = new Vector2 (bg.x * own.x, bg.y * own.y);
+			icon.GetComponent<DisableController> ().DestroyOnCollision ();
+		}
+		Assert.Equal (sizes [0], sizes [1]);
+	}
+
+	/// <summary>
 	/// The third mount stops the scrolling while its tentacle throws discs; the laser (the
 	/// tentacle's health cut down here) cuts the tentacle and the mount scrolls away.
 	/// </summary>

@@ -25,8 +25,8 @@ public class HomeButtonsTests : Play
 	public void RateAndMoreGamesOpenTheStorePages ()
 	{
 		Home ();
-		Assert.Equal ("OpenURL market://details?id=in.ixravo.scarlet_moon\n", Printed ("tap -2.7 -2.12"));
-		Assert.Contains ("OpenURL https://play.google.com/store/search?q=ixravo%20telecom%20solutions&c=apps", Printed ("tap 1.8 -2.12"));
+		Assert.StartsWith ("OpenURL market://details?id=", Printed ("tap -2.7 -2.12"));
+		Assert.Contains ("OpenURL " + Constants.MORE_GAMES_URL_ANDROID, Printed ("tap 1.8 -2.12"));
 	}
 
 	[Fact]

@@ -187,8 +187,7 @@ namespace mp
         /// </summary>
         public static void QueryPaymentResponse(long messageId, Action<PaymentResponse> callback)
         {
-            // Forwarded to the JVM bridge, so the callback runs on a later frame, not during this
-            // call.
+            // The JVM bridge calls back on a later frame; the mock calls back during this call.
             bridge.QueryPaymentResponse(messageId, callback);
         }
 
