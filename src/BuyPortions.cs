@@ -8,6 +8,13 @@ public class BuyPortions : MonoBehaviour {
 
 	public int id;//0:Crystal,1:Gem
 	private Vector3 position;
+	// Start subscribes once the panel is built; a panel enabled again subscribes here.
+	private void OnEnable() {
+		if (GetComponent<SpriteRenderer>() != null) {
+			ShopController.OnSwipeEvent += HandleOnSwipeEvent;
+		}
+	}
+
 	private void OnDisable() {
 		ShopController.OnSwipeEvent -= HandleOnSwipeEvent;
 	}

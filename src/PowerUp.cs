@@ -34,12 +34,19 @@ public class PowerUp : MonoBehaviour {
 	
 	private void OnEnable() {
 		
+		// Start subscribes once the card is built; a card enabled again subscribes here.
+		if(border != null) {
+			
+			ShopController.OnSwipeEvent += HandleOnSwipeEvent;
+			
+		}
+		
 	}
 	
 	private void OnDisable() {
 		
-		// Pairs with the subscription in Start; unsubscribing stops a disabled card from handling
-		// swipes.
+		// Pairs with the subscriptions in Start and OnEnable; unsubscribing stops a disabled card
+		// from handling swipes.
 		ShopController.OnSwipeEvent -= HandleOnSwipeEvent;
 			
 	}

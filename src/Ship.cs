@@ -24,7 +24,11 @@ public class Ship : MonoBehaviour
 
 	void OnEnable ()
 	{
-		
+		// Start subscribes once the card is built; a card enabled again subscribes here.
+		if(border != null)
+		{
+			ShopController.OnSwipeEvent += HandleOnSwipeEvent;
+		}
 	}
 
 	void OnDisable ()
@@ -42,8 +46,8 @@ public class Ship : MonoBehaviour
 		isCoin = ShipProperties.isCoin[shipId];
 		Initialize();
 		
-		// Subscribed here and removed in OnDisable, so a card disabled and re-enabled stops
-		// receiving swipes.
+		// Subscribed here and again in OnEnable, and removed in OnDisable, so a disabled card
+		// ignores swipes until it is enabled again.
 		ShopController.OnSwipeEvent += HandleOnSwipeEvent;
 	}
 	

@@ -82,6 +82,22 @@ public class ShopAndPaymentsTests : Play
 	}
 
 	[Fact]
+	public void CardsDisabledAndEnabledAgainStillFollowSwipes ()
+	{
+		Home ();
+		Shop (0, 0);
+		foreach (GameObject card in new[] { "Ship1", "PowerUp1", "Portion" }.Select (GameObject.Find).ToArray ()) {
+			card.SetActive (false);
+			card.SetActive (true);
+		}
+		Run (Right, "wait 2");
+		Assert.Equal ("Buy", Text ("TitleText"));
+		Assert.Equal (6, GameObject.Find ("Ship1").transform.position.x, 1);
+		Assert.Equal (-6, GameObject.Find ("PowerUp1").transform.position.x, 1);
+		Assert.Equal (0, GameObject.Find ("Portion").transform.position.x, 1);
+	}
+
+	[Fact]
 	public void ShopArrowsBobSidewaysOnScreen ()
 	{
 		Home ();
