@@ -19,8 +19,8 @@ public class PlayerBullet : MonoBehaviour
     }
     private void Move()
     {
-        // Moves along its own up axis; this vector is also applied in local space.
-        transform.Translate(transform.up * Global.TIME_SCALE * Global.GAME_SPEED * 5f * Time.deltaTime);
+        // Moves along its own up axis, given in world space.
+        transform.Translate(transform.up * Global.TIME_SCALE * Global.GAME_SPEED * 5f * Time.deltaTime, Space.World);
     }
     protected void OnTriggerEnter2D(Collider2D col)
     {

@@ -9,7 +9,7 @@ public class SpecialMissileBalls : MonoBehaviour
 
 	void Move () 
 	{
-		transform.Translate(Vector3.up * Global.GAME_SPEED * Global.TIME_SCALE * 2f * Time.deltaTime, Space.World); 
+		transform.Translate(Vector3.up * Global.GAME_SPEED * Global.TIME_SCALE * 2f * Time.deltaTime); 
 	}
 
 	/// <summary>

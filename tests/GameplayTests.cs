@@ -187,6 +187,26 @@ public class GameplayTests : Play
 	}
 
 	/// <summary>
+	/// A turned shot, as the shotgun's fan fires them, and a ball of the missile-ball burst, each
+	/// turned at random, fly along their own heading.
+	/// </summary>
+	[Fact]
+	public void TurnedShotsAndMissileBallsFlyAlongTheirHeading ()
+	{
+		StartGame ();
+		GameObject bullet = ObjectPool.GetPlayerBullet (), ball = ObjectPool.GetSpecialPowerMissileBall ();
+		bullet.transform.eulerAngles = new Vector3 (0, 0, 5);
+		ball.transform.eulerAngles = new Vector3 (0, 0, 90);
+		Place (bullet, -2, -2);
+		Place (ball, 2, -2);
+		Run ("wait 0.2");
+		Vector3 shot = bullet.transform.position - new Vector3 (-2, -2, 0);
+		Assert.Equal (-System.Math.Tan (5 * System.Math.PI / 180), shot.x / shot.y, 3);
+		Assert.InRange (ball.transform.position.x, 0, 1.9f);
+		Assert.Equal (-2, ball.transform.position.y, 3);
+	}
+
+	/// <summary>
 	/// The second boss (its health cut down here) fires at the ship; shot down, it opens the
 	/// wormhole stage, whose icon, once the ship flies into it, rains gems.
 	/// </summary>
