@@ -149,11 +149,11 @@ public class GameControllerScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sending the app to the background during play opens the pause screen, unless a dialogue is
-	/// open.
+	/// Sending the app to the background during play opens the pause screen, unless a dialogue or
+	/// the pause screen is already open.
 	/// </summary>
 	private void OnApplicationPause(bool pauseStatus){
-		if(pauseStatus && GameObject.Find("GamePlayController")!=null && GameObject.Find("Dialogue")==null){
+		if(pauseStatus && GameObject.Find("GamePlayController")!=null && GameObject.Find("Dialogue")==null && GameObject.Find("PauseScreenController")==null){
 			EventManager.CallPauseEvent();
 		}
 	}
