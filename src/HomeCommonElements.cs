@@ -331,7 +331,7 @@ public class HomeCommonElements : MonoBehaviour
 
             // Picks 0 or 1: the int overload of Random.Range excludes its upper bound, so the gun
             // and explore branches are equally likely.
-            int index = (int)Random.Range(0, 2);
+            int index = Random.Range(0, 2);
 
             switch (index)
             {

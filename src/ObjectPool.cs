@@ -824,27 +824,27 @@ public class ObjectPool : MonoBehaviour
 			case 0:
 				player [index] = new GameObject ("Player");
 				player [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Player/Default/Alien01");
-				player [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/PlayerDefault");
+				player [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/PlayerDefault");
 				break;
 			case 1:
 				player [index] = new GameObject ("Player");
 				player [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Player/Beetle/beetle0001");
-				player [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/PlayerBeetle");
+				player [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/PlayerBeetle");
 				break;
 			case 2:
 				player [index] = new GameObject ("Player");
 				player [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Player/Scorpion/scorpion0001");
-				player [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/PlayerScorpion");
+				player [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/PlayerScorpion");
 				break;
 			case 3:
 				player [index] = new GameObject ("Player");
 				player [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Player/Triangle/tri0001");
-				player [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/PlayerTriangle");
+				player [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/PlayerTriangle");
 				break;
 			case 4:
 				player [index] = new GameObject ("Player");
 				player [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Player/Sphere/sphere0001");
-				player [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/PlayerSphere");
+				player [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/PlayerSphere");
 				break;
 
 			}
@@ -915,7 +915,7 @@ public class ObjectPool : MonoBehaviour
 			enemy [index].transform.localScale = new Vector3 (SCREEN_SIZE.x * 2 / 10 / SpriteManager.GetSpriteSize (enemy [index]).x, SCREEN_SIZE.x * 2 / 10 / SpriteManager.GetSpriteSize (enemy [index]).x, 1) * 0.95f;
 			// It starts 0.5 units above the top edge, so it is off screen when first shown.
 			enemy [index].transform.position = new Vector3 (0, SCREEN_SIZE.y + 0.5f, 0);
-			enemy [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/Enemy");
+			enemy [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/Enemy");
 			enemy [index].AddComponent<PolygonCollider2D> ().isTrigger = true;
 			enemy [index].AddComponent<Rigidbody2D> ().isKinematic = true;
 			enemy [index].SetActive (false);
@@ -938,7 +938,7 @@ public class ObjectPool : MonoBehaviour
 			case 0:
 				boss [index] = new GameObject ("Boss");
 				boss [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Boss1/boss0001");
-				boss [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/Boss1");
+				boss [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/Boss1");
 				boss [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.boss1;
 				boss [index].AddComponent<Boss1> ();
 				boss [index].AddComponent<HealthController> ().health = 100000;
@@ -946,7 +946,7 @@ public class ObjectPool : MonoBehaviour
 			case 1:
 				boss [index] = new GameObject ("Boss");
 				boss [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Boss1/boss0001");
-				boss [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/Boss1");
+				boss [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/Boss1");
 				boss [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.boss2;
 				boss [index].AddComponent<Boss2> ();
 				boss [index].AddComponent<HealthController> ().health = 20000;
@@ -954,7 +954,7 @@ public class ObjectPool : MonoBehaviour
 			case 2:
 				boss [index] = new GameObject ("Boss");
 				boss [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Boss2/boss-snake0001");
-				boss [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/Boss2");
+				boss [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/Boss2");
 				boss [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.boss3;
 				boss [index].AddComponent<Boss3> ();
 				boss [index].AddComponent<HealthController> ().health = 30000;
@@ -1189,7 +1189,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (disc))) {
 			disc [index] = new GameObject ("Disc");
 			disc [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("Disk/octo-disc01");
-			disc [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/Disk");
+			disc [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/Disk");
 			disc [index].AddComponent<PolygonCollider2D> ().isTrigger = true;
 			disc [index].AddComponent<Rigidbody2D> ().isKinematic = true;
 			disc [index].SetActive (false);
@@ -1244,7 +1244,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (tentacle))) {
 			tentacle [index] = new GameObject ("Tentacle");
 			tentacle [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("TentacleNormal/Untitled-70000");
-			tentacle [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/Tentacle");
+			tentacle [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/Tentacle");
 			tentacle [index].AddComponent<PolygonCollider2D> ().isTrigger = true;
 			tentacle [index].AddComponent<Rigidbody2D> ().isKinematic = true;
 			tentacle [index].SetActive (false);
@@ -1262,7 +1262,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (tentacleCut))) {
 			tentacleCut [index] = new GameObject ("TentacleHit");
 			tentacleCut [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("TentacleHit/Untitled-80000");
-			tentacleCut [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/TentacleHit");
+			tentacleCut [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/TentacleHit");
 			tentacleCut [index].SetActive (false);
 			tentacleCut [index].AddComponent<TentacleHit> ();
 			tentacleCut [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.tentacleHit;
@@ -1277,7 +1277,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (tentacleCutPiece))) {
 			tentacleCutPiece [index] = new GameObject ("TentacleCut");
 			tentacleCutPiece [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("TentacleCut/tentacle0000");
-			tentacleCutPiece [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/TentacleCut");
+			tentacleCutPiece [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/TentacleCut");
 			tentacleCutPiece [index].SetActive (false);
 			tentacleCutPiece [index].AddComponent<TentacleCut> ();
 			tentacleCutPiece [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.tentacleCut;
@@ -1306,7 +1306,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (wormHoleIcon))) {
 			wormHoleIcon [index] = new GameObject ("WormHoleIcon");
 			wormHoleIcon [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("WormHoleIcon/wormhole0001");
-			wormHoleIcon [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/WormHoleIcon");
+			wormHoleIcon [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/WormHoleIcon");
 			wormHoleIcon [index].AddComponent<PolygonCollider2D> ().isTrigger = true;
 			wormHoleIcon [index].AddComponent<Rigidbody2D> ().isKinematic = true;
 			wormHoleIcon [index].SetActive (false);
@@ -1323,7 +1323,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (wormHoleBg))) {
 			wormHoleBg [index] = new GameObject ("WormHoleBg");
 			wormHoleBg [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("WormHoleBg/wormhole-final-small0000");
-			wormHoleBg [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/WormHoleBg");
+			wormHoleBg [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/WormHoleBg");
 			wormHoleBg [index].SetActive (false);
 			wormHoleBg [index].AddComponent<WormHoleBg> ();
 			// This DisableController gets no gameObjectType, so it keeps the field's default.
@@ -1560,7 +1560,7 @@ public class ObjectPool : MonoBehaviour
 		while (!(IsGameObjectArrayFull (openingSmokeAnimation))) {
 			openingSmokeAnimation [index] = new GameObject ("OpeningSmokeAnimation");
 			openingSmokeAnimation [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("TakeOffSmoke/home-alien2-export20000");
-			openingSmokeAnimation [index].AddComponent<Animator> ().runtimeAnimatorController = (RuntimeAnimatorController)Resources.Load<RuntimeAnimatorController> ("Animator/TakeOffSmoke");
+			openingSmokeAnimation [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/TakeOffSmoke");
 			openingSmokeAnimation [index].SetActive (false);
 			// isMoveEnabled is turned off on the smoke, as it is on the power-up icons.
 			openingSmokeAnimation [index].AddComponent<CommonExplosionScript> ().lifeTime = 0.0533f;

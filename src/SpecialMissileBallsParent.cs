@@ -41,7 +41,7 @@ public class SpecialMissileBallsParent : MonoBehaviour
 				balls.transform.localScale = gameObject.transform.localScale;
 				Vector2 ballsPosition = Random.insideUnitCircle * 0.5f + new Vector2(this.transform.position.x, this.transform.position.y);				
 				balls.transform.position = new Vector3(ballsPosition.x, ballsPosition.y, 0f); 
-				balls.transform.eulerAngles = new Vector3 (0f, 0f, (float)Random.Range (0, 361)); 
+				balls.transform.eulerAngles = new Vector3 (0f, 0f, Random.Range (0, 361)); 
 				balls.SetActive(true); 
 			}
 		}

@@ -253,7 +253,7 @@ namespace mp
 
             AndroidJavaClass bridge = new AndroidJavaClass("mp.unity3d.MpBridge");
             // The JVM query is started even when there is no callback to receive the result.
-            bridge.CallStatic("QueryPaymentResponse", (long)messageId);
+            bridge.CallStatic("QueryPaymentResponse", messageId);
 
             // Don't do anything in case there's no callback
             if (callback == null)
