@@ -331,27 +331,27 @@ public class DisableController : MonoBehaviour
                 tentacleExpl.transform.position = transform.position + Vector3.up * -1;
 
                 // Enable tentacle hit after destroy
-                GameObject tentcle = ObjectPool.GetTentecleHit ();
+                GameObject tentacleHit = ObjectPool.GetTentacleHit ();
                 // The object is parented to the mount before the local scale is copied, so the
                 // tentacle's local scale means the same thing in the mount's space. The tentacle
                 // hit stays attached to the mount.
-                tentcle.transform.parent = transform.parent;
-                tentcle.transform.localScale = transform.localScale;
-                tentcle.transform.position = transform.position;
+                tentacleHit.transform.parent = transform.parent;
+                tentacleHit.transform.localScale = transform.localScale;
+                tentacleHit.transform.position = transform.position;
 
                 // Enable tentacle cut after destroy
-                GameObject tentccleCut = ObjectPool.GetTentacleCut ();
-                tentccleCut.transform.parent = transform.parent;
-                tentccleCut.transform.localScale = transform.localScale;
-                tentccleCut.transform.position = transform.position;
+                GameObject tentacleCut = ObjectPool.GetTentacleCut ();
+                tentacleCut.transform.parent = transform.parent;
+                tentacleCut.transform.localScale = transform.localScale;
+                tentacleCut.transform.position = transform.position;
                 // The tentacle cut is unparented after being placed, so it keeps its world
                 // position and scrolls independently of the mount.
-                tentccleCut.transform.parent = null;
+                tentacleCut.transform.parent = null;
 
                 //Enable gameobject 
-                tentccleCut.SetActive (true);
+                tentacleCut.SetActive (true);
                 tentacleExpl.SetActive (true);
-                tentcle.SetActive (true);
+                tentacleHit.SetActive (true);
 
                 //Enable movement of mount
                 transform.parent.gameObject.GetComponent<Mount3> ().EnableMove ();
@@ -370,11 +370,11 @@ public class DisableController : MonoBehaviour
                 EventManager.CallPlayAudioSourceEvent (Resources.Load<AudioClip> ("Audio/Common_Explosion"), false);
 
                 //Get mount explosion
-                GameObject m2 = ObjectPool.GetMountExplosion ();
+                GameObject mountExplosion = ObjectPool.GetMountExplosion ();
                 //if reference is not null, set position and make it active
-                if (m2 != null) {
-                    m2.transform.position = transform.position;
-                    m2.SetActive (true);
+                if (mountExplosion != null) {
+                    mountExplosion.transform.position = transform.position;
+                    mountExplosion.SetActive (true);
                 }
 
                 // Destroying a mount2 replaces it with a mount3 at the same position and scale.

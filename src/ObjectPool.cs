@@ -93,7 +93,7 @@ public class ObjectPool : MonoBehaviour
 	GameObject[] gem;
 
 	GameObject[] tentacle;
-	GameObject[] tentacleCut;
+	GameObject[] tentacleHit;
 	GameObject[] tentacleCutPiece;
 
 	GameObject[] mount;
@@ -222,7 +222,7 @@ public class ObjectPool : MonoBehaviour
 		instance.gem = new GameObject[instance.gemCount];
 
 		instance.tentacle = new GameObject[instance.tentacleCount];
-		instance.tentacleCut = new GameObject[instance.tentacleCutCount];
+		instance.tentacleHit = new GameObject[instance.tentacleCutCount];
 		instance.tentacleCutPiece = new GameObject[instance.tentacleCutPieceCount];
 
 		instance.mount = new GameObject[instance.mountCount];
@@ -578,7 +578,7 @@ public class ObjectPool : MonoBehaviour
 		return null;
 	}
 
-	public static GameObject GetSPecialPowerMissileShield ()
+	public static GameObject GetSpecialPowerMissileShield ()
 	{
 		foreach (GameObject go in instance.specialMissileShield) {
 			if (!go.activeInHierarchy)
@@ -648,9 +648,9 @@ public class ObjectPool : MonoBehaviour
 		return null;
 	}
 
-	public static GameObject GetTentecleHit ()
+	public static GameObject GetTentacleHit ()
 	{
-		foreach (GameObject go in instance.tentacleCut) {
+		foreach (GameObject go in instance.tentacleHit) {
 			if (!go.activeInHierarchy)
 				return go;
 		}
@@ -1259,13 +1259,13 @@ public class ObjectPool : MonoBehaviour
 		Debug.Log ("LoadingTentacleHit");
 		loadingTextMesh.text = "Loading : TentacleHit";
 		index = 0;
-		while (!(IsGameObjectArrayFull (tentacleCut))) {
-			tentacleCut [index] = new GameObject ("TentacleHit");
-			tentacleCut [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("TentacleHit/Untitled-80000");
-			tentacleCut [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/TentacleHit");
-			tentacleCut [index].SetActive (false);
-			tentacleCut [index].AddComponent<TentacleHit> ();
-			tentacleCut [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.tentacleHit;
+		while (!(IsGameObjectArrayFull (tentacleHit))) {
+			tentacleHit [index] = new GameObject ("TentacleHit");
+			tentacleHit [index].AddComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("TentacleHit/Untitled-80000");
+			tentacleHit [index].AddComponent<Animator> ().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController> ("Animator/TentacleHit");
+			tentacleHit [index].SetActive (false);
+			tentacleHit [index].AddComponent<TentacleHit> ();
+			tentacleHit [index].AddComponent<DisableController> ().gameObjectType = GameObjectType.tentacleHit;
 			index++;
 			yield return null;
 		}

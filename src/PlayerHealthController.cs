@@ -76,11 +76,11 @@ public class PlayerHealthController : MonoBehaviour {
             Crack2.transform.position = new Vector3(Global.SCREEN_SIZE.x - Crack2.GetComponent<SpriteRenderer>().sprite.bounds.size.x * Crack2.transform.localScale.x / 2, -Global.SCREEN_SIZE.y + Crack2.GetComponent<SpriteRenderer>().sprite.bounds.size.y * Crack2.transform.localScale.y / 2, -2);
 			Crack2.AddComponent<DestroyController>();
 
-            GameObject Dot1 = new GameObject("DotCrack2");
-            Dot1.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack2");
-            Dot1.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Dot1.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, Global.SCREEN_SIZE.x * (2f/3) / Dot1.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, 1f);
-            Dot1.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.9f, 0.8f, 8f));
-			Dot1.AddComponent<DestroyController>();
+            GameObject Dot2 = new GameObject("DotCrack2");
+            Dot2.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack2");
+            Dot2.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Dot2.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, Global.SCREEN_SIZE.x * (2f/3) / Dot2.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, 1f);
+            Dot2.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.9f, 0.8f, 8f));
+			Dot2.AddComponent<DestroyController>();
 		}
 
 		if (life > (healthScale - (decrementFactor * 3)) && healthTemp <= (healthScale - (decrementFactor * 3)) && GameObject.Find ("Crack3") == null) {
@@ -94,28 +94,28 @@ public class PlayerHealthController : MonoBehaviour {
             Crack3.transform.position = new Vector3(Global.SCREEN_SIZE.x - Crack3.GetComponent<SpriteRenderer>().sprite.bounds.size.x * Crack3.transform.localScale.x / 2, Global.SCREEN_SIZE.y - Crack3.GetComponent<SpriteRenderer>().sprite.bounds.size.y * Crack3.transform.localScale.y / 2, -2);
 			Crack3.AddComponent<DestroyController>();
 
-            GameObject Dot1 = new GameObject("DotCrack3");
-            Dot1.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack1");
-            Dot1.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Dot1.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, Global.SCREEN_SIZE.x * (2f/3) / Dot1.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, 1f);
-            Dot1.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.9f, 0.2f, 8f));
-			Dot1.AddComponent<DestroyController>();
+            GameObject Dot3 = new GameObject("DotCrack3");
+            Dot3.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack1");
+            Dot3.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Dot3.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, Global.SCREEN_SIZE.x * (2f/3) / Dot3.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, 1f);
+            Dot3.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.9f, 0.2f, 8f));
+			Dot3.AddComponent<DestroyController>();
 		}
 
 		if (life > (healthScale - (decrementFactor * 4)) && healthTemp <= (healthScale - (decrementFactor * 4)) && GameObject.Find ("Crack4") == null) {
 			AudioController.Play(ObjectPool.GetGlassBreakingAudio());
 			EventManager.CallPlayAudioSourceEvent(Resources.Load<AudioClip>("Audio/Glass_Break"), false);
 
-            GameObject Crack5 = new GameObject("Crack4");
-			Crack5.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack4");
-            Crack5.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Crack5.GetComponent<SpriteRenderer>().sprite.bounds.size.x, Global.SCREEN_SIZE.x * (2f/3) / Crack5.GetComponent<SpriteRenderer>().sprite.bounds.size.y, 1f);
-            Crack5.transform.position = new Vector3(-Global.SCREEN_SIZE.x + Crack5.GetComponent<SpriteRenderer>().sprite.bounds.size.x * Crack5.transform.localScale.x / 2, -Global.SCREEN_SIZE.y + Crack5.GetComponent<SpriteRenderer>().sprite.bounds.size.y * Crack5.transform.localScale.y / 2, -2);
-			Crack5.AddComponent<DestroyController>();
+            GameObject Crack4 = new GameObject("Crack4");
+			Crack4.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack4");
+            Crack4.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Crack4.GetComponent<SpriteRenderer>().sprite.bounds.size.x, Global.SCREEN_SIZE.x * (2f/3) / Crack4.GetComponent<SpriteRenderer>().sprite.bounds.size.y, 1f);
+            Crack4.transform.position = new Vector3(-Global.SCREEN_SIZE.x + Crack4.GetComponent<SpriteRenderer>().sprite.bounds.size.x * Crack4.transform.localScale.x / 2, -Global.SCREEN_SIZE.y + Crack4.GetComponent<SpriteRenderer>().sprite.bounds.size.y * Crack4.transform.localScale.y / 2, -2);
+			Crack4.AddComponent<DestroyController>();
 
-            GameObject Dot1 = new GameObject("DotCrack4");
-            Dot1.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack1");
-            Dot1.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Dot1.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, Global.SCREEN_SIZE.x * (2f/3) / Dot1.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, 1f);
-            Dot1.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.1f, 0.8f, 8f));
-			Dot1.AddComponent<DestroyController>();
+            GameObject Dot4 = new GameObject("DotCrack4");
+            Dot4.AddComponent<SpriteRenderer>().sprite = Resources.Load<Sprite>("Crack/crack1");
+            Dot4.transform.localScale = new Vector3(Global.SCREEN_SIZE.x * (2f/3) / Dot4.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, Global.SCREEN_SIZE.x * (2f/3) / Dot4.GetComponent<SpriteRenderer>().sprite.bounds.size.x * 0.5f, 1f);
+            Dot4.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.1f, 0.8f, 8f));
+			Dot4.AddComponent<DestroyController>();
 		}
 
 		if (life > (healthScale - (decrementFactor * 4.5f)) && healthTemp <= (healthScale - (decrementFactor * 4.5f)) && GameObject.Find ("LowLifePanel") == null) {

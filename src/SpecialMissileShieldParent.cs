@@ -23,7 +23,7 @@ public class SpecialMissileShieldParent : MonoBehaviour
 
 		if(this.transform.position.y > 0f)
 		{
-			GameObject shield = ObjectPool.GetSPecialPowerMissileShield();  
+			GameObject shield = ObjectPool.GetSpecialPowerMissileShield();  
 			if(shield != null)
 			{
 				shield.transform.localScale = transform.localScale;

@@ -46,8 +46,8 @@ public class Tentacle : MonoBehaviour
 		//=======================================================================
 		private void Shoot()
 		{
-			float angle1 = 0;
-			float angle2 = 0;
+			float dx = 0;
+			float dy = 0;
 			
 			// The integer overload of Random.Range excludes the upper bound, so the burst is 2, 3
 			// or 4 discs.
@@ -74,12 +74,12 @@ public class Tentacle : MonoBehaviour
 					{
 						// The aim point is jittered up to one unit around the player, so discs in
 						// a burst spread out; with no Player found both components stay 0.
-						angle1 = bullet.transform.position.x - Random.Range(GameObject.Find("Player").transform.position.x -1, GameObject.Find("Player").transform.position.x +1);
-						angle2 = bullet.transform.position.y - Random.Range(GameObject.Find("Player").transform.position.y -1, GameObject.Find("Player").transform.position.y +1);
+						dx = bullet.transform.position.x - Random.Range(GameObject.Find("Player").transform.position.x -1, GameObject.Find("Player").transform.position.x +1);
+						dy = bullet.transform.position.y - Random.Range(GameObject.Find("Player").transform.position.y -1, GameObject.Find("Player").transform.position.y +1);
 					}
 					// Atan2 takes x before y here, giving the angle measured from the y axis; it
 					// is negated below so the disc's up axis lines up with this offset.
-					float angle = Mathf.Atan2(angle1, angle2) * 180 / Mathf.PI;
+					float angle = Mathf.Atan2(dx, dy) * 180 / Mathf.PI;
 					
 					bullet.transform.eulerAngles = new Vector3(0,
 															0,
